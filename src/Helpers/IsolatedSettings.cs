@@ -90,50 +90,53 @@ namespace Resto.Front.Api.CaterBookPlugin.Helpers
             PluginHelpers.IsolatedSettings = new PluginIsolatedSettings();
 
             //Получаем хранилище с помощью экземпляр объекта IsolatedStorageFile (в данном случае для с помощью метода GetMachineStoreForAssembly(), мы получаем хранилище изолированное для  данного сборки (сборка алгоритма не важно, какие данные в атрибут Evidence класса IsolatedStorageFile свойства ApplicationIdentity и SiteIdentity, если последний нам не нужен)) 
-            IsolatedStorageFile isolatedFile = IsolatedStorageFile.GetMachineStoreForAssembly();
-            //Проверить очищена ли директория
-            if (isolatedFile.GetFileNames(isolatedFileName).Length > 0)
+            using (IsolatedStorageFile isolatedFile = IsolatedStorageFile.GetMachineStoreForAssembly())
             {
-                PluginHelpers.LogDebug("Isolated file " + isolatedFileName + " found.");
-
-                //Считывание используя изолированное хранилище файловый поток типа IsolatedStorageFileStream. 
-                using (var isoStream = new IsolatedStorageFileStream(isolatedFileName, System.IO.FileMode.Open, isolatedFile))
+                //Проверить очищена ли директория
+                if (isolatedFile.GetFileNames(isolatedFileName).Length > 0)
                 {
-                    PluginHelpers.LogDebug("Isolated file " + isolatedFileName + " opened.");
+                    PluginHelpers.LogDebug("Isolated file " + isolatedFileName + " found.");
 
-                    using (var reader = new StreamReader(isoStream))
+                    //Считывание используя изолированное хранилище файловый поток типа IsolatedStorageFileStream. 
+                    using (var isoStream = new IsolatedStorageFileStream(isolatedFileName, System.IO.FileMode.Open, isolatedFile))
                     {
-                        try
+                        PluginHelpers.LogDebug("Isolated file " + isolatedFileName + " opened.");
+
+                        using (var reader = new StreamReader(isoStream))
                         {
-                            PluginHelpers.LogDebug("Try to read data");
-
-                            //Read datas
-                            XmlSerializer x = new XmlSerializer(typeof(PluginIsolatedSettings));
-                            // Passphrase must match the one in Save. XmlSerializer sets fields
-                            // after the parameterless constructor runs, so the stored Provider and
-                            // Pass win over the URL defaults here.
-                            PluginHelpers.IsolatedSettings = (PluginIsolatedSettings)reader.ReadToEnd().Decrypt("CaterBook").XmlDeserializeFromString<PluginIsolatedSettings>();
-
-                            PluginHelpers.LogDebug("Configuration read success.");
-
-                            // All three values are required; any empty one makes Load return
-                            // false.
-                            if (string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.PropertyID ?? string.Empty) || string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.Provider ?? string.Empty) || string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.Pass ?? string.Empty))
+                            try
                             {
+                                PluginHelpers.LogDebug("Try to read data");
+
+                                //Read datas
+                                XmlSerializer x = new XmlSerializer(typeof(PluginIsolatedSettings));
+                                // Passphrase must match the one in Save. XmlSerializer sets fields
+                                // after the parameterless constructor runs, so the stored Provider and
+                                // Pass win over the URL defaults here.
+                                PluginHelpers.IsolatedSettings = (PluginIsolatedSettings)reader.ReadToEnd().Decrypt("CaterBook").XmlDeserializeFromString<PluginIsolatedSettings>();
+
+                                PluginHelpers.LogDebug("Configuration read success.");
+
+                                // All three values are required; any empty one makes Load return
+                                // false.
+                                if (string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.PropertyID ?? string.Empty) || string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.Provider ?? string.Empty) || string.IsNullOrEmpty(PluginHelpers.IsolatedSettings?.Pass ?? string.Empty))
+                                {
+                                    result = false;
+                                }
+                                else
+                                {
+                                    result = true;
+                                }
+                                return result;
+                            }
+                            catch (Exception exc)
+                            {
+                                // Any decrypt or XML error ends here, leaving whatever
+                                // IsolatedSettings holds at that point; the cause is logged.
+                                PluginContext.Log.Error("Configuration not read.", exc);
                                 result = false;
+                                return result;
                             }
-                            else
-                            {
-                                result = true;
-                            }
-                            return result;
-                        }
-                        catch
-                        {
-                            // Any decrypt or XML error ends here, leaving whatever
-                            // IsolatedSettings holds at that point.
-                            result = false;
-                            return result;
                         }
                     }
                 }
