@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.IO.IsolatedStorage;
-using System.Xml.Serialization;
 
 namespace Resto.Front.Api.CaterBookPlugin.Helpers
 {
@@ -109,11 +108,10 @@ namespace Resto.Front.Api.CaterBookPlugin.Helpers
                                 PluginHelpers.LogDebug("Try to read data");
 
                                 //Read datas
-                                XmlSerializer x = new XmlSerializer(typeof(PluginIsolatedSettings));
                                 // Passphrase must match the one in Save. XmlSerializer sets fields
                                 // after the parameterless constructor runs, so the stored Provider and
                                 // Pass win over the URL defaults here.
-                                PluginHelpers.IsolatedSettings = (PluginIsolatedSettings)reader.ReadToEnd().Decrypt("CaterBook").XmlDeserializeFromString<PluginIsolatedSettings>();
+                                PluginHelpers.IsolatedSettings = reader.ReadToEnd().Decrypt("CaterBook").XmlDeserializeFromString<PluginIsolatedSettings>();
 
                                 PluginHelpers.LogDebug("Configuration read success.");
 
