@@ -13,9 +13,9 @@ namespace Resto.Front.Api.CaterBookPlugin.Helpers
 
         /// <summary>
         /// Writes only when DebugLevel is above 3. The caller attributes are filled in by the
-        /// compiler, so ClassName receives the calling member's name, not a class.
+        /// compiler.
         /// </summary>
-        public static void LogDebug(string logText, bool lines = true, [CallerMemberName] string ClassName = "", [CallerLineNumber] long LineNumber = 0, [CallerFilePath] string filename = "")
+        public static void LogDebug(string logText, bool lines = true, [CallerMemberName] string MemberName = "", [CallerLineNumber] long LineNumber = 0, [CallerFilePath] string filename = "")
         {
             if (Properties.Settings.Default.DebugLevel > 3)
             {
@@ -24,7 +24,7 @@ namespace Resto.Front.Api.CaterBookPlugin.Helpers
                     string fileNameOnly = Path.GetFileName(filename);
                     // Only the file name is kept; the directory part of the caller path is
                     // dropped.
-                    PluginContext.Log.Info($"{ClassName} (file:{fileNameOnly} , line {LineNumber}) ::\n" + logText);
+                    PluginContext.Log.Info($"{MemberName} (file:{fileNameOnly} , line {LineNumber}) ::\n" + logText);
 
                 }
                 else
