@@ -43,14 +43,11 @@ namespace Resto.Front.Api.CaterBookPlugin.Helpers
         public static object XmlDeserializeFromString(this string objectData, Type type)
         {
             var serializer = new XmlSerializer(type);
-            object result;
 
             using (TextReader reader = new StringReader(objectData))
             {
-                result = serializer.Deserialize(reader);
+                return serializer.Deserialize(reader);
             }
-
-            return result;
         }
     }
 }
